@@ -17,6 +17,7 @@ namespace HOGLabel
         int rectIndex;
         Bitmap OriginalImage;
         Rect selectedRect;
+        Point startPoint;
         bool IsSelecting = false;
         decimal prevUpDown;
 
@@ -83,12 +84,12 @@ namespace HOGLabel
 
         private void btnSave_Click(object sender, EventArgs e)
         {
-            // The dialog opens with the current file name preselected, but the save goes to
-            // strXMLFileName, not to the path the user picks.
+            // The dialog opens with the current file name preselected, and the save goes to the
+            // path the user picks.
             dlgFile.FileName = Path.GetFileName(strXMLFileName);
             if(dlgFile.ShowDialog()==DialogResult.OK)
             {
-                createXML(strXMLFileName);
+                createXML(dlgFile.FileName);
             }                       
         }
 
@@ -122,16 +123,16 @@ namespace HOGLabel
                     // XML must sit next to its images.
                     ie.ImageName = imageNode.Attributes.GetNamedItem("file").Value;
                     XmlNodeList boxNodes = imageNode.SelectNodes("box");
-                    ie.ImageFullPath = strFolder + "\\" +ie.ImageName;                    
+                    ie.ImageFullPath = Path.Combine(strFolder, ie.ImageName);                    
                     foreach (XmlNode boxNode in boxNodes)
                     {
                         Rect r = new Rect();
-                        // Coordinates are parsed as 16-bit values, so a value outside
-                        // -32768..32767 or one that is not an integer throws.
-                        r.X = Convert.ToInt16(boxNode.Attributes.GetNamedItem("left").Value);
-                        r.Y = Convert.ToInt16(boxNode.Attributes.GetNamedItem("top").Value);
-                        r.Width = Convert.ToInt16(boxNode.Attributes.GetNamedItem("width").Value);
-                        r.Height = Convert.ToInt16(boxNode.Attributes.GetNamedItem("height").Value);
+                        // Coordinates are parsed as 32-bit values, like Rect, so a value that
+                        // is not an integer throws.
+                        r.X = Convert.ToInt32(boxNode.Attributes.GetNamedItem("left").Value);
+                        r.Y = Convert.ToInt32(boxNode.Attributes.GetNamedItem("top").Value);
+                        r.Width = Convert.ToInt32(boxNode.Attributes.GetNamedItem("width").Value);
+                        r.Height = Convert.ToInt32(boxNode.Attributes.GetNamedItem("height").Value);
                         ie.RectangleList.Add(r);
                     }
 
@@ -170,7 +171,7 @@ namespace HOGLabel
                     }
                     // The new XML file is written straight away with every image and no boxes,
                     // into the same folder as the images.
-                    createXML(strFolder + "\\" + txtXMLFileName.Text);
+                    createXML(Path.Combine(strFolder, txtXMLFileName.Text));
                 }
             }
         }
@@ -247,6 +248,7 @@ namespace HOGLabel
                 selectedRect = new Rect();
                 selectedRect.X = e.X;
                 selectedRect.Y = e.Y;
+                startPoint = e.Location;
             }
             
         }
@@ -257,22 +259,22 @@ namespace HOGLabel
 
             if(chkAspectRatio.Checked)
             {
-                // Width and height are taken before X and Y move to the minimum, so a drag up or
-                // left still gives positive sizes measured from the current corner.
-                selectedRect.Width = Math.Abs(selectedRect.X - e.X);
-                selectedRect.X = Math.Min(selectedRect.X, e.X);
-                selectedRect.Height = Math.Abs(selectedRect.Y - e.Y);
-                selectedRect.Y = Math.Min(selectedRect.Y, e.Y);
+                // Sizes and corner are measured from where the drag started, so a drag up or
+                // left still gives positive sizes.
+                selectedRect.Width = Math.Abs(startPoint.X - e.X);
+                selectedRect.X = Math.Min(startPoint.X, e.X);
+                selectedRect.Height = Math.Abs(startPoint.Y - e.Y);
+                selectedRect.Y = Math.Min(startPoint.Y, e.Y);
                 // With the lock on, height is the width times the spinner value and the vertical
                 // drag is ignored. With width 200 and ratio 1.5, height is 300.
                 selectedRect.Height = (int)(selectedRect.Width * (float)updAspectRatio.Value);
 
             }else
             {
-                selectedRect.Width = Math.Abs(selectedRect.X - e.X);
-                selectedRect.X = Math.Min(selectedRect.X, e.X);
-                selectedRect.Height = Math.Abs(selectedRect.Y - e.Y);
-                selectedRect.Y = Math.Min(selectedRect.Y, e.Y);
+                selectedRect.Width = Math.Abs(startPoint.X - e.X);
+                selectedRect.X = Math.Min(startPoint.X, e.X);
+                selectedRect.Height = Math.Abs(startPoint.Y - e.Y);
+                selectedRect.Y = Math.Min(startPoint.Y, e.Y);
             }
             
 
