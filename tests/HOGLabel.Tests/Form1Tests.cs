@@ -28,9 +28,7 @@ namespace HOGLabel.Tests
         public void Dispose()
         {
             form.Dispose();
-            // The folder stays: Mono's file dialog reopens in it, and can't pick a file from a
-            // folder that is gone.
-            foreach (string file in Directory.GetFiles(dir)) File.Delete(file);
+            Directory.Delete(dir, true);
         }
 
         T Get<T>(string name) where T : Control
@@ -67,8 +65,16 @@ namespace HOGLabel.Tests
             timer.Dispose();
         }
 
+        T Field<T>(string name)
+        {
+            return (T)typeof(Form1).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        // Mono's file dialog makes thumbnails of the pictures in the folder it opens in, and can
+        // deadlock when it is closed while at it, so it opens in an empty folder.
         void ClickPickingFile(string buttonName, string path)
         {
+            Field<OpenFileDialog>("dlgFile").InitialDirectory = Directory.CreateDirectory(Path.Combine(dir, "start")).FullName;
             ClickAnswering(buttonName, "Open", dialog => dialog.Controls.OfType<ComboBox>()
                 .First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle != ComboBoxStyle.DropDownList)
                 .Text = path);
@@ -113,9 +119,7 @@ namespace HOGLabel.Tests
         [Fact]
         public void SelectFolderShowsTheChosenFolder()
         {
-            var dlgFolder = (FolderBrowserDialog)typeof(Form1)
-                .GetField("dlgFolder", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-            dlgFolder.SelectedPath = dir;
+            Field<FolderBrowserDialog>("dlgFolder").SelectedPath = dir;
             ClickAnswering("btnFolder", "OK", dialog => { });
             Assert.Equal(dir, Get<TextBox>("txtFolder").Text);
         }
