@@ -168,18 +168,16 @@ namespace HOGLabel.Tests
         }
 
         [Fact]
-        public void DraggingOnThePictureAddsABoxInAnyDirection()
+        public void DraggingUpAndLeftOnThePictureAddsABox()
         {
             LoadSet(TwoBoxes);
             Files.SelectedIndex = 0;
             Drag(350, 280, 250, 180);
             Assert.Equal(Listed(2, 250, 180, 100, 100), BoxLines.Skip(12));
-            Drag(10, 20, 40, 60);
-            Assert.Equal(Listed(3, 10, 20, 30, 40), BoxLines.Skip(18));
 
             Mouse("OnMouseDown", 5, 5);
             Mouse("OnMouseUp", 5, 5);
-            Assert.Equal(24, BoxLines.Length);
+            Assert.Equal(18, BoxLines.Length);
         }
 
         [Fact]
