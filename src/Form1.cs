@@ -159,6 +159,8 @@ namespace HOGLabel
                 if (jpegFiles.Length!=0)
                 {
                     lstImageElements = new List<ImageElement>();
+                    // No image of the new list is chosen yet, as after Load XML File.
+                    fileIndex = -1;
                     List<string> originalPath = new List<string>();
                     foreach(string filePath in jpegFiles)
                     {
@@ -312,6 +314,7 @@ namespace HOGLabel
                 Rectangle srcRect = new Rectangle(0, 0, width, height);
                 grp.DrawImage(OriginalImage, srcRect, destRect, GraphicsUnit.Pixel);
             }
+            bmapImage.Dispose();
 
             //Update image element info
             ImageElement ie = lstImageElements[fileIndex];
@@ -387,12 +390,14 @@ namespace HOGLabel
                         Pen pen = new Pen(Color.Green);
                         pen.Width = 3;
                         e.Graphics.DrawRectangle(pen, r.X, r.Y, r.Width, r.Height);
+                        pen.Dispose();
                     }
                     if(rectIndex>=0)
                     {
                         Pen blue = new Pen(Color.Blue);
                         blue.Width = 3;
                         e.Graphics.DrawRectangle(blue,ie.RectangleList[rectIndex].X, ie.RectangleList[rectIndex].Y, ie.RectangleList[rectIndex].Width, ie.RectangleList[rectIndex].Height);
+                        blue.Dispose();
                     }
                 }
             }

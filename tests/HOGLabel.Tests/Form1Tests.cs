@@ -139,12 +139,22 @@ namespace HOGLabel.Tests
             Assert.Equal(new[] { "a.jpg", "b.jpg" }, xml.SelectNodes("/dataset/images/image/@file")
                 .Cast<XmlNode>().Select(n => n.Value).OrderBy(n => n));
             Assert.Empty(xml.SelectNodes("//box"));
+            Files.SelectedIndex = 1;
 
             File.Delete(Path.Combine(dir, "training01.xml"));
             Get<TextBox>("txtXMLFileName").Text = "";
             Get<Button>("btnCreateXML").PerformClick();
             Assert.Empty(Files.Items);
             Assert.Equal(new[] { "a.jpg", "b.jpg", "c.png" }, Directory.GetFiles(dir).Select(Path.GetFileName).OrderBy(n => n));
+
+            // The image chosen in the last list is no longer chosen: the next drag adds no box.
+            string one = Directory.CreateDirectory(Path.Combine(dir, "one")).FullName;
+            File.Move(Path.Combine(dir, "a.jpg"), Path.Combine(one, "a.jpg"));
+            Get<TextBox>("txtFolder").Text = one;
+            Get<TextBox>("txtXMLFileName").Text = "training01.xml";
+            Get<Button>("btnCreateXML").PerformClick();
+            Drag(10, 10, 50, 50);
+            Assert.Equal(new[] { "No box" }, BoxLines);
         }
 
         [Fact]
