@@ -484,11 +484,11 @@ namespace HOGLabel
 
         private void updAspectRatio_ValueChanged(object sender, EventArgs e)
         {
-            if ((float)updAspectRatio.Value < 1&&prevUpDown==0.1M)
+            if (updAspectRatio.Value < 1&&prevUpDown==0.1M)
             {
                 updAspectRatio.Value = 0.95M;
                 updAspectRatio.Increment = 0.05M;
-            } else if((float)updAspectRatio.Value > 1 && prevUpDown == 0.1M)
+            } else if(updAspectRatio.Value > 1 && prevUpDown == 0.1M)
             {
                 updAspectRatio.Value = 1.25M;
                 updAspectRatio.Increment = 0.25M;
