@@ -461,13 +461,13 @@ namespace HOGLabel
         {
             if ((fileIndex >= 0) && (picImage.Image != null))
             {
-                int temp = fileIndex;
+                int removeIndex = fileIndex;
                 // Selection moves to the item above before removal, and that selection loads its
                 // image. When the first item is removed, the index becomes -1 and the "not
                 // available" message appears.
                 lstFiles.SelectedIndex = fileIndex - 1;
-                lstFiles.Items.RemoveAt(temp);
-                lstImageElements.RemoveAt(temp);
+                lstFiles.Items.RemoveAt(removeIndex);
+                lstImageElements.RemoveAt(removeIndex);
             }
         }
 
